@@ -102,7 +102,7 @@ namespace UnityEngine {
 		public static List<GameObject> objects = new List<GameObject>();
 		public static List<Timer> timers = new List<Timer>();
 		public static List<(string name, Action build)> scenes = new List<(string, Action)>();
-		public static int frame, next = -1;
+		internal static int frame, next = -1;
 		public static bool held;
 		public static KeyCode key;
 
