@@ -4,10 +4,13 @@ public class GPSlogin : MonoBehaviour {
 	
 	
 	/// <summary>
-	/// SignedIn becomes 1 as soon as Login is called, without waiting for its result.
+	/// SignedIn becomes 1 only when Login has signed the player in. A cancelled or failed login
+	/// leaves it at 0.
 	/// </summary>
 	void OnMouseDown () {
 		GoogleGPGS.Instance().Login();
-		Globals.SignedIn = 1;
+		if(GoogleGPGS.Instance().IsUserLoggedIn() == true) {
+			Globals.SignedIn = 1;
+		}
 	}
 }

@@ -38,6 +38,7 @@ public class GameManager : MonoBehaviour {
 	public Transform WatchButton;
 	public Transform NoButton;
 	public int OneContinue;
+	public int endonce;
 	
 	/// <summary>
 	/// Picks one of six colour themes. Integer Random.Range excludes 6, so MatNumber is 0 to 5. The
@@ -135,9 +136,10 @@ public class GameManager : MonoBehaviour {
 			once = 9;
 			Globals.ShipSpeed = Globals.ShipSpeed+5;
 		}
-		// GameEnd is started on every frame while GameOver is 1, so several copies can run, each
-		// waiting its own second.
-		if(Globals.GameOver == 1) {
+		// GameEnd is started once per scene instance when GameOver becomes 1. endonce resets with
+		// a reload, as after a continue.
+		if(Globals.GameOver == 1 && endonce == 0) {
+			endonce = 1;
 			StartCoroutine("GameEnd");
 		}
 	}
