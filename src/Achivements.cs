@@ -7,8 +7,7 @@ using UnityEngine;
 public class Achivements : MonoBehaviour {
 	
 	void Start() {
-		var rep = true;	
-		if(GoogleGPGS.Instance().IsUserLoggedIn() == rep) {
+		if(GoogleGPGS.Instance().IsUserLoggedIn() == true) {
 			Globals.SignedIn = 1;
 		}
 	}

@@ -11,12 +11,10 @@ public class GameEndManager : MonoBehaviour {
 	/// Shows the run that just ended. The best score is re-read from PlayerPrefs each frame.
 	/// </summary>
 	void Start () {
-		var rep = true;	
-
 		Score.text = Globals.Score.ToString();
 		ScoreShadow.text = Globals.Score.ToString();
 		
-		if(GoogleGPGS.Instance().IsUserLoggedIn() == rep) {
+		if(GoogleGPGS.Instance().IsUserLoggedIn() == true) {
 			Globals.SignedIn = 1;
 		}	
 	}

@@ -6,10 +6,9 @@ public class MenuMnager : MonoBehaviour {
 	public Text BestScoreShadow;
 	
 	void Start () {
-		var rep = true;	
 		// SignedIn is cleared first so it reflects only this check. Other scripts read it.
 		Globals.SignedIn = 0;
-		if(GoogleGPGS.Instance().IsUserLoggedIn() == rep) {
+		if(GoogleGPGS.Instance().IsUserLoggedIn() == true) {
 			Globals.SignedIn = 1;
 		}
 	}
