@@ -26,22 +26,22 @@ public class SpawnParts : MonoBehaviour {
 		// Resources.
 		number = Random.Range(0,6);
 		if(number == 0) {
-			GameObject pipe1 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set1", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set1", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 1) {
-			GameObject pipe2 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set2", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set2", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 2) {
-			GameObject pipe3 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set3", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set3", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 3) {
-			GameObject pipe4 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set4", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set4", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 4) {
-			GameObject pipe5 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set5", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set5", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 5) {
-			GameObject pipe6 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set6", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set6", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		
 	}
@@ -52,22 +52,22 @@ public class SpawnParts : MonoBehaviour {
 		transform.position = pos;
 		number = Random.Range(0,6);
 		if(number == 0) {
-			GameObject pipe1 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set1", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set1", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 1) {
-			GameObject pipe2 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set2", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set2", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 2) {
-			GameObject pipe3 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set3", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set3", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 3) {
-			GameObject pipe4 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set4", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set4", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 4) {
-			GameObject pipe5 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set5", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set5", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		if(number == 5) {
-			GameObject pipe6 = (GameObject)Instantiate((GameObject)Resources.Load("Sprites/Set6", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+			Instantiate(Resources.Load("Sprites/Set6", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 		}
 		
 	}
